@@ -27,7 +27,8 @@ public static class Player {
 		Engine.scenes["chrScene"] = Scenes.Characters;
 		Engine.scenes["Game"] = Scenes.Game;
 		Application.LoadLevel ("Title");
-		Frames (2);
+		// Loads Title, starts its objects, then the GameManager that they call.
+		Frames (3 / 60.0);
 	}
 
 	static void Frames (double seconds) {

@@ -34,6 +34,13 @@ public class GameTests : IDisposable {
 		Do ("hold " + (length / 2).ToString (CultureInfo.InvariantCulture), "wait 3");
 	}
 
+	// Starts a run at that score and misses the next stand with a short hold.
+	static void PlayAndMiss (int score) {
+		Do ("click Play");
+		Manager.score = score;
+		Cross (0.4f);
+	}
+
 	static string Label (string name) { return GameObject.Find (name).GetComponent<Text> ().text; }
 	static string Sprite () { return GameObject.Find ("Character").GetComponent<Image> ().sprite.name; }
 	static bool Shown (string name) { return GameObject.Find (name) != null; }
@@ -143,9 +150,7 @@ public class GameTests : IDisposable {
 
 	[Fact]
 	public void AMissEndsTheRunWithTheGameOverPanel () {
-		Do ("click Play");
-		Manager.score = 3;
-		Cross (0.4f);
+		PlayAndMiss (3);
 		Assert.True (Manager.isGameOver);
 		Assert.Equal ("3", Label ("Result"));
 		Assert.Equal ("3", Label ("Best"));
@@ -159,22 +164,16 @@ public class GameTests : IDisposable {
 		PlayerPrefs.SetInt ("BestScore", 5);
 		Player.Boot ();
 		Assert.Equal ("Best Score:5", Label ("BestScore"));
-		Do ("click Play");
-		Manager.score = 4;
-		Cross (0.4f);
+		PlayAndMiss (4);
 		Assert.Equal (5, PlayerPrefs.GetInt ("BestScore"));
-		Do ("click Play");
-		Manager.score = 6;
-		Cross (0.4f);
+		PlayAndMiss (6);
 		Player.Boot ();
 		Assert.Equal ("Best Score:6", Label ("BestScore"));
 	}
 
 	[Fact]
 	public void AFinishedVideoRevivesOncePerRun () {
-		Do ("click Play");
-		Manager.score = 11;
-		Cross (0.4f);
+		PlayAndMiss (11);
 		Assert.False (Manager.isGameOver);
 		Do ("click Watch", "video finished", "wait 1");
 		Assert.False (Shown ("WatchAd"));
@@ -186,18 +185,12 @@ public class GameTests : IDisposable {
 
 	[Fact]
 	public void ReviveNeedsAScoreAboveTenAndEndsOnSkipOrCancel () {
-		Do ("click Play");
-		Manager.score = 10;
-		Cross (0.4f);
+		PlayAndMiss (10);
 		Assert.True (Shown ("GameOver"));
-		Do ("click Play");
-		Manager.score = 11;
-		Cross (0.4f);
+		PlayAndMiss (11);
 		Do ("click Watch", "video skipped", "wait 1");
 		Assert.True (Shown ("GameOver"));
-		Do ("click Play");
-		Manager.score = 11;
-		Cross (0.4f);
+		PlayAndMiss (11);
 		Do ("click Watch", "video failed");
 		Assert.True (Shown ("WatchAd"));
 		Do ("click Cancel", "wait 1");
@@ -208,9 +201,7 @@ public class GameTests : IDisposable {
 	[Fact]
 	public void GameOverPanelSharesRatesPlaysAgainAndGoesHome () {
 		Manager.soundOn = false;
-		Do ("click Play");
-		Manager.score = 3;
-		Cross (0.4f);
+		PlayAndMiss (3);
 		Do ("click Share", "click Rate");
 		Assert.Contains ("My current score is: 3", output.ToString ());
 		Assert.Contains ("OpenURL market://details?id=", output.ToString ());
