@@ -54,12 +54,10 @@ public  class GameUI : MonoBehaviour {
 	}
 
 	void Restart() {
-		Singleton<SoundManager>.GetInstance().MakeClickSound();
 		Singleton<GameManager>.GetInstance().Restart();
 	}
 
 	void Quit() {
-		Singleton<SoundManager>.GetInstance().MakeClickSound();
 		Singleton<GameManager>.GetInstance().Quit();
 	}
 	

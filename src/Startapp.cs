@@ -21,6 +21,11 @@ public class Startapp : MonoBehaviour
 		bannerView.Show();
 	}
 
+	void OnDestroy()
+	{
+		bannerView.Destroy();
+	}
+
 	// Update is called once per frame
 	void Update()
 	{

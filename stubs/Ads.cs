@@ -71,6 +71,7 @@ namespace GoogleMobileAds.Api
 		public void LoadAd (AdRequest request) { Debug.Log ("BannerView.LoadAd " + adUnitId); }
 		public void Show () { Debug.Log ("BannerView.Show " + adUnitId); }
 		public void Hide () { Debug.Log ("BannerView.Hide " + adUnitId); }
+		public void Destroy () { Debug.Log ("BannerView.Destroy " + adUnitId); }
 	}
 
 	public class InterstitialAd

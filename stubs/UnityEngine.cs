@@ -46,6 +46,7 @@ namespace UnityEngine
 			foreach (GameObject child in Engine.objects.Where (o => ReferenceEquals (o.transform.parent, go.transform)).ToList ()) {
 				Destroy (child);
 			}
+			go.components.OfType<MonoBehaviour> ().Where (b => b.awoken && !go.destroyed).ToList ().ForEach (b => b.Call ("OnDestroy"));
 			go.components.ForEach (c => c.destroyed = true);
 			go.destroyed = true;
 			Engine.objects.Remove (go);
