@@ -44,10 +44,9 @@ public class PlayerController : MonoBehaviour
 		public void Go ()
 		{
 				animator.SetBool ("go", true);
-				float width;
 				// World stick length is collider height times y scale. For example, size.y 2,
 				// scale 1.5 and goOffset 0.4 move the player 3.4.
-				width = stick.GetComponent<BoxCollider2D> ().size.y * stick.transform.localScale.y;
+				float width = stick.GetComponent<BoxCollider2D> ().size.y * stick.transform.localScale.y;
 			width += goOffset;
 
 			float newX = transform.position.x + width;

@@ -29,8 +29,7 @@ public class Sharing : MonoBehaviour
 	/// </summary>
 	public void OnAndroidMediaSharingClick ()
 	{
-		int score = 0;
-		score = Singleton<GameManager>.GetInstance ().GetScore ();			
+		int score = Singleton<GameManager>.GetInstance ().GetScore ();			
 		FB.FeedShare (
 			feedTo,
 			new Uri (feedLink),

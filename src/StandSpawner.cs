@@ -41,8 +41,7 @@ public class StandSpawner : MonoBehaviour {
 		GameObject go = Instantiate(stand, pos, Quaternion.identity) as GameObject;
 
 
-		int myScore = 0;
-		myScore = Singleton<GameManager>.GetInstance ().GetScore ();
+		int myScore = Singleton<GameManager>.GetInstance ().GetScore ();
 
 		// Thresholds run in ascending order, so the highest one exceeded sets the range. The
 		// fields keep their last values for later spawns.

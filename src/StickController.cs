@@ -44,8 +44,7 @@ public class StickController : MonoBehaviour {
 	/// </summary>
 	void Scale () {
 		
-		int myScore = 0;
-		myScore = Singleton<GameManager>.GetInstance ().GetScore ();
+		int myScore = Singleton<GameManager>.GetInstance ().GetScore ();
 		if (myScore > 10) 
 		{
 			speedFactor = .5f;
