@@ -30,7 +30,7 @@ public class GameManager : Singleton<GameManager>
 		// The best score persists across sessions under the "BestScore" key, and reads as 0 when
 		// nothing has been saved yet.
 		bestScore = PlayerPrefs.GetInt("BestScore", 0);
-		mytext = (Text) transform.GetComponent<Text>();
+		mytext = transform.GetComponent<Text>();
 	}
 	
 	
