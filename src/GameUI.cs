@@ -63,7 +63,7 @@ public  class GameUI : MonoBehaviour {
 	
 	/// <summary>
 	/// The ad cadence lives in PlayerPrefs "AdsCount" and survives restarts. Counts 0 to 7 rise by
-	/// one per game over, and counts 2 and 5 also show the camera-side ad. At 8 a Unity Ads video
+	/// one per game over, and counts 2 and 5 also show the StartApp ad. At 8 a Unity Ads video
 	/// plays and the count resets to 0, giving a cycle of nine game overs.
 	/// </summary>
 	public void GameOver() {
